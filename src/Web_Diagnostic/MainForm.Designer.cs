@@ -139,6 +139,7 @@ namespace Web_Diagnostic
             this.label2.Location = new System.Drawing.Point(467, 101);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(130, 15);
+            this.label2.MinimumSize = new System.Drawing.Size(0, 16);
             this.label2.TabIndex = 4;
             this.label2.Text = "Framework 1.1 is installed";
             // 
@@ -147,7 +148,7 @@ namespace Web_Diagnostic
             this.LBLIs11Installed.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.LBLIs11Installed.Location = new System.Drawing.Point(618, 101);
             this.LBLIs11Installed.Name = "LBLIs11Installed";
-            this.LBLIs11Installed.Size = new System.Drawing.Size(128, 13);
+            this.LBLIs11Installed.Size = new System.Drawing.Size(128, 15);
             this.LBLIs11Installed.TabIndex = 5;
             // 
             // label3
@@ -157,6 +158,7 @@ namespace Web_Diagnostic
             this.label3.Location = new System.Drawing.Point(467, 129);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(133, 15);
+            this.label3.MinimumSize = new System.Drawing.Size(0, 16);
             this.label3.TabIndex = 4;
             this.label3.Text = "Framework 2.0  is installed";
             // 
@@ -165,7 +167,7 @@ namespace Web_Diagnostic
             this.LBL20Installed.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.LBL20Installed.Location = new System.Drawing.Point(618, 129);
             this.LBL20Installed.Name = "LBL20Installed";
-            this.LBL20Installed.Size = new System.Drawing.Size(128, 13);
+            this.LBL20Installed.Size = new System.Drawing.Size(128, 15);
             this.LBL20Installed.TabIndex = 5;
             // 
             // LBLHeaders

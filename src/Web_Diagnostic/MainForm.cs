@@ -58,7 +58,7 @@ namespace Web_Diagnostic
             FSWLogWatcher.Dispose();
             //Cleanup our registry stuff
             _RegUtility.DisableDebugFile();
-            System.IO.File.Delete(_LogDirectory + _LogFileName + ".log");
+            System.IO.File.Delete(System.IO.Path.Combine(_LogDirectory, _LogFileName + ".log"));
 
             base.OnClosing(e);
         }

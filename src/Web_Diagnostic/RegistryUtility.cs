@@ -147,14 +147,14 @@ namespace Web_Diagnostic
                 // name. Any failure counts as PermissionDenied.
                 Guid guid = System.Guid.NewGuid();
                 di.CreateSubdirectory(guid.ToString());
-                System.IO.Directory.Delete(di.FullName + "\\" + guid.ToString());
+                System.IO.Directory.Delete(System.IO.Path.Combine(di.FullName, guid.ToString()));
             }
             catch(Exception)
             {
                 return LogResults.PermissionDenied;
             }
 
-            result = SwitchDebugFile(true, path + "\\" + filename+".log");
+            result = SwitchDebugFile(true, System.IO.Path.Combine(path, filename+".log"));
 
             return result;
         }

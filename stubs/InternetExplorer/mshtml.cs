@@ -1,0 +1,75 @@
+// Stand-in for the mshtml interop assembly: an HTML document of Internet Explorer, with only the
+// members Web Diagnostic calls. The document is the downloaded text of a page; its elements are
+// the markup of the page's tags.
+using System;
+using System.Collections;
+using System.Net;
+using System.Text.RegularExpressions;
+
+namespace mshtml
+{
+    public interface IHTMLElementCollection : IEnumerable
+    {
+        int length { get; }
+    }
+
+    public class HTMLDocumentClass
+    {
+        private readonly Uri _Url;
+        private readonly string _Html;
+
+        public HTMLDocumentClass(Uri url, string html)
+        {
+            _Url = url;
+            _Html = html;
+        }
+
+        public string title
+        {
+            get
+            {
+                Match m = Regex.Match(_Html, @"<title[^>]*>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value).Trim() : "";
+            }
+        }
+
+        public string protocol
+        {
+            get
+            {
+                return _Url.Scheme == Uri.UriSchemeHttps ? "HyperText Transfer Protocol with Privacy" : "HyperText Transfer Protocol";
+            }
+        }
+
+        public string domain
+        {
+            get { return _Url.Host; }
+        }
+
+        public IHTMLElementCollection getElementsByTagName(string v)
+        {
+            return new ElementCollection(Regex.Matches(_Html, "<" + Regex.Escape(v) + @"(\s[^>]*)?/?>", RegexOptions.IgnoreCase));
+        }
+
+        private class ElementCollection : IHTMLElementCollection
+        {
+            private readonly MatchCollection _Tags;
+
+            public ElementCollection(MatchCollection tags)
+            {
+                _Tags = tags;
+            }
+
+            public int length
+            {
+                get { return _Tags.Count; }
+            }
+
+            public IEnumerator GetEnumerator()
+            {
+                foreach (Match tag in _Tags)
+                    yield return tag.Value;
+            }
+        }
+    }
+}
