@@ -17,20 +17,19 @@ namespace mshtml
     {
         private readonly Uri _Url;
         private readonly string _Html;
+        private readonly string _Title;
 
         public HTMLDocumentClass(Uri url, string html)
         {
             _Url = url;
             _Html = html;
+            Match m = Regex.Match(html, @"<title[^>]*>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            _Title = m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value).Trim() : "";
         }
 
         public string title
         {
-            get
-            {
-                Match m = Regex.Match(_Html, @"<title[^>]*>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value).Trim() : "";
-            }
+            get { return _Title; }
         }
 
         public string protocol
