@@ -27,6 +27,9 @@ namespace Web_Diagnostic
 
 			//Determine if the 1_1 or 2_0 directories exist in the frame work regedit key
 			RegistryKey policy = Registry.LocalMachine.OpenSubKey(PolicyKey);
+			// Without the policy key neither version is installed.
+			if (policy == null)
+				return;
 			// Only the subkey names are checked; a "v1.1" or "v2.0" entry under the policy key
 			// sets the matching flag, and other versions are ignored.
 			String[] polVersions = policy.GetSubKeyNames();

@@ -63,7 +63,7 @@ namespace Web_Diagnostic
             base.OnClosing(e);
         }
         /// <summary>
-        /// The DLL resolve at the end runs even when the URL is empty or has no scheme.
+        /// An empty URL or one without a scheme gets a message and is neither loaded nor resolved.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -71,12 +71,16 @@ namespace Web_Diagnostic
             if (TXTUrl.Text == "")
             {
                 MessageBox.Show("Please enter the url of the remote dlls.");
+                return;
             }
             else
             {
                 if (TXTUrl.Text.IndexOf("http://") < 0 
                     && TXTUrl.Text.IndexOf("https://") < 0)
+                {
                     MessageBox.Show("Please enter the full url, including http://");
+                    return;
+                }
                 else
                 {
                     //load up our url headers for info purposes

@@ -96,7 +96,7 @@ namespace Web_Diagnostic
 
         private bool IsObjectAccessable(Object objectClass,HTMLDocumentClass doc)
         {
-            if (objectClass.GetType() == typeof(MarshalByRefObject))
+            if (objectClass is MarshalByRefObject)
             {
                 MarshalByRefObject objRef = (MarshalByRefObject)objectClass;
 

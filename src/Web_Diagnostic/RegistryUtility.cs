@@ -35,6 +35,7 @@ namespace Web_Diagnostic
                 root.Close(); root = null;
             }
 
+            key.Close();
             key = Registry.CurrentUser.OpenSubKey(RangeKey);
             foreach (string rootkey in key.GetSubKeyNames())
             {

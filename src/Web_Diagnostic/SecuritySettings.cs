@@ -10,13 +10,14 @@ namespace Web_Diagnostic
     }
 
     /// <summary>
-    /// Enable, Prompt and Disable are 0, 1 and 2; NotFound is -1, which is why the type is signed.
+    /// Enable, Prompt and Disable are 0, 1 and 3, as the zone settings store them; NotFound is -1,
+    /// which is why the type is signed.
     /// </summary>
     public enum PermissionLevel : short
     {
         Enable = 0,
         Prompt = 1,
-        Disable = 2,
+        Disable = 3,
         NotFound = -1,
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the mshtml interop assembly: an HTML document of Internet Explorer, with only the
 // members Web Diagnostic calls. The document is the downloaded text of a page; its elements are
-// the markup of the page's tags.
+// the page's tags, each handed on as COM hands on an element: an object marshalled by reference.
 using System;
 using System.Collections;
 using System.Net;
@@ -67,8 +67,12 @@ namespace mshtml
             public IEnumerator GetEnumerator()
             {
                 foreach (Match tag in _Tags)
-                    yield return tag.Value;
+                    yield return new Element();
             }
+        }
+
+        private class Element : MarshalByRefObject
+        {
         }
     }
 }

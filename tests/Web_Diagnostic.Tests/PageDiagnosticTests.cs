@@ -20,7 +20,7 @@ namespace Web_Diagnostic.Tests
         }
 
         [Fact]
-        public void Load_ListsTheTitlesOfTheOpenPages()
+        public void OpenPages_AreListedByTitleAndTheirObjectsInspected()
         {
             using (LocalServer server = new LocalServer(new Dictionary<string, string> {
                 { "/one", "<html><head><title>Page One</title></head><body><object id=\"c\"></object></body></html>" },
@@ -33,10 +33,16 @@ namespace Web_Diagnostic.Tests
                 {
                     using (PageDiagnostic form = new PageDiagnostic())
                     {
-                        form.TrustedDomains = new List<string>();
+                        form.TrustedDomains = new List<string> { "http://127.0.0.1" };
                         form.Show();
                         ListBox pages = HostFixture.Get<ListBox>(form, "listBox1");
                         Assert.Equal(new string[] { "Page One", "Page Two" }, pages.Items.Cast<object>().Select(p => pages.GetItemText(p)));
+
+                        // Double-click on a trusted page: its object tag is inspected, and its code base shown
+                        pages.SelectedIndex = 0;
+                        MethodInfo doubleClick = typeof(PageDiagnostic).GetMethod("listBox1_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                        Assert.Equal(new string[] { typeof(HTMLDocumentClass).Assembly.CodeBase },
+                            HostFixture.Messages(() => doubleClick.Invoke(form, new object[] { pages, EventArgs.Empty })));
                         form.Close();
                     }
                 }
