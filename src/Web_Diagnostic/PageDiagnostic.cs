@@ -98,10 +98,6 @@ namespace Web_Diagnostic
         {
             if (objectClass is MarshalByRefObject)
             {
-                MarshalByRefObject objRef = (MarshalByRefObject)objectClass;
-
-                Type type = objRef.GetType();
-
                 MessageBox.Show(Assembly.GetAssembly(objectClass.GetType()).CodeBase);
             }
             return true;
