@@ -92,7 +92,6 @@ namespace Web_Diagnostic
             object httpFlag = key.GetValue("http");
             object range = key.GetValue(":Range");
             object httpsFlag = key.GetValue("https");
-            string siteName = key.Name.Substring(key.Name.LastIndexOf('\\') + 1, key.Name.Length - key.Name.LastIndexOf('\\') - 1);
 
             //look to see if that url is in the desired zone
             if (httpFlag != null)
@@ -118,10 +117,9 @@ namespace Web_Diagnostic
 
             object raw = key.GetValue(((int)setting).ToString());
 
-            // A boxed DWORD must unbox as int first. It is then narrowed to Int16 before the enum
-            // cast.
+            // A boxed DWORD must unbox as int before the enum cast.
             if (raw != null)
-                result = (PermissionLevel)(Int16)(int)raw;
+                result = (PermissionLevel)(int)raw;
 
             key.Close();key = null;
 
