@@ -42,10 +42,10 @@ namespace Web_Diagnostic.Tests
             Directory.CreateDirectory("C:\\");
             SetPolicy("v2.0");
 
-            SetZone(@"Domains\" + TestDomain, "http", 4);
-            SetZone(@"Domains\" + TestDomain, "https", 2);
-            SetZone(@"Domains\" + TestDomain + @"\www", "http", 2);
-            SetZone(@"Ranges\" + TestRange, "http", 2);
+            SetZone(@"Domains\" + TestDomain, "http", Zone.RestrictedSites);
+            SetZone(@"Domains\" + TestDomain, "https", Zone.TrustedSites);
+            SetZone(@"Domains\" + TestDomain + @"\www", "http", Zone.TrustedSites);
+            SetZone(@"Ranges\" + TestRange, "http", Zone.TrustedSites);
             using (RegistryKey range = Registry.CurrentUser.CreateSubKey(ZoneMapKey + @"\Ranges\" + TestRange))
                 range.SetValue(":Range", "127.0.0.2");
         }
@@ -59,10 +59,10 @@ namespace Web_Diagnostic.Tests
                 Registry.LocalMachine.CreateSubKey(PolicyKey + "\\" + version).Close();
         }
 
-        private static void SetZone(string key, string scheme, int zone)
+        private static void SetZone(string key, string scheme, Zone zone)
         {
             using (RegistryKey k = Registry.CurrentUser.CreateSubKey(ZoneMapKey + "\\" + key))
-                k.SetValue(scheme, zone, RegistryValueKind.DWord);
+                k.SetValue(scheme, (int)zone, RegistryValueKind.DWord);
         }
 
         public void Dispose()
